@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Constant spin in degrees per second on each axis.
+/// </summary>
+public class Rotator : MonoBehaviour
+{
+    // Update is called once per frame
+    void Update()
+    {
+        transform.Rotate(new Vector3(15, 30, 45) * Time.deltaTime);
+    }
+}
