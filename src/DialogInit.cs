@@ -82,9 +82,9 @@ public class DialogInit : MonoBehaviour
         else
         {
             dialog = DialogDataScript.GetQuestFailDialog(GameState.NearPNJ);
-            // On failure the piece sprite is placed in the background image, while the separate
-            // piece image is hidden.
-            backgroundImage.GetComponent<Image>().sprite = pieces[GameState.GetPNJPieceIndex(GameState.NearPNJ)];
+            // On failure the retry offer shows the PNJ background, while the separate piece image is
+            // hidden.
+            backgroundImage.GetComponent<Image>().sprite = backgrounds[GameState.GetPNJPieceIndex(GameState.NearPNJ)];
             pieceImage.SetActive(false);
         }
 

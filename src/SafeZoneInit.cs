@@ -50,10 +50,10 @@ public class SafeZoneInit : MonoBehaviour
 			Fading = true;
 		}
 
-		// Every quest already done is shown repaired at once, including the one being animated.
+		// Every quest already done is shown repaired at once, except the one being animated.
 		foreach (KeyValuePair<string, bool> quest in GameState.QuestState)
         {
-			if (quest.Value == true)
+			if (quest.Value == true && !(GameState.RepairTown && quest.Key == GameState.NearPNJ))
             {
 				string repairName = GameState.GetRepairName(quest.Key);
 				int index = GameState.GetRepairIndex(quest.Key);
@@ -98,9 +98,10 @@ public class SafeZoneInit : MonoBehaviour
                     RepairImg.sprite = reparations[RepairIndex];
                     RepairImg.color = new Color(1, 1, 1, RepairImg.color.a + 0.005f);
                 }
-                else
+                else if (!Zooming && Camera.orthographicSize <= 4)
                 {
-                    // Clearing the flag ends the animation so it does not replay on later loads.
+                    // Clearing the flag once the zoom is back too ends the animation so it does not
+                    // replay on later loads.
                     GameState.RepairTown = false;
                 }
             }

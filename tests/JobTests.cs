@@ -176,10 +176,13 @@ public class JobTests
         Assert.Contains("Player at (-2.50, -3.00, 0.00)", screen);
         Assert.Contains("Main Camera/Canvas/ToyImage: [toy 2] alpha 1.00", screen);
         Assert.True(GameObject.Find("Main Camera").GetComponent<Camera>().orthographicSize > 4.5f);
-        Assert.True(GameObject.Find(Coffee).GetComponent<SpriteRenderer>().color.a < 0.6f);
+        // The old sprite fades out first.
+        Assert.Contains("CoffeePNJ: [CoffeePNJ] alpha 0.50", screen);
 
-        screen = Play("wait 350");
+        // The repair ends once the repaired sprite is in and the camera is back at its size.
+        screen = Play("wait 480");
         Assert.Contains("CoffeePNJ: [CoffeePNJ repaired] alpha 1.00", screen);
+        Assert.Contains("size 4.00", screen);
         Assert.False(GameState.RepairTown);
 
         // The PNJs whose quest is not done blink; the done one stays repaired.
@@ -212,9 +215,9 @@ public class JobTests
         Assert.Contains("HUDCanvas/NoButton/Text: Continuer (N)", screen);
         Assert.StartsWith("== Reward ==", Play("click HUDCanvas/NoButton"));
 
-        // Failure: the piece behind the retry offer, with Yes and No.
+        // Failure: the PNJ background behind the retry offer, with Yes and No.
         screen = Dialog(false, false);
-        Assert.Contains("BackgroundCanvas/Image: [sheet metal]", screen);
+        Assert.Contains("BackgroundCanvas/Image: [SellerPNJ background]", screen);
         Assert.DoesNotContain("PieceImage", screen);
         Assert.Contains("HUDCanvas/YesButton/Text: Oui (O)", screen);
         Assert.Equal(DialogDataScript.GetQuestFailDialog(Seller), Words(GameState.DIALOG_TEXT_NAME));
