@@ -186,7 +186,7 @@ public static class GameState
     /// Function returning the index of the toy depending on which quests are done.
     /// </summary>
     /// <returns>the index of the toy to display to the player. Defaults to 0.</returns>
-    public static int GetToyndex()
+    public static int GetToyIndex()
     {
         // Copies the ArrayList into a string[] so it can be looked up in ToyIndex by its contents.
         string[] questsParameter = new string[QuestsDone.Count];

@@ -14,7 +14,7 @@ public class RewardInit : MonoBehaviour
     {
         Image image = GameObject.Find("HUDCanvas/ToyImage").GetComponent<Image>();
         // The jouets array must be ordered to match the ToyIndex values 0 to 14.
-        image.sprite = jouets[GameState.GetToyndex()];
+        image.sprite = jouets[GameState.GetToyIndex()];
 
 		GameState.ToySprite = image.sprite;
 		GameState.ShowReward = false;

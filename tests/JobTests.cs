@@ -259,7 +259,7 @@ public class JobTests
     {
         GameState.QuestsDone.AddRange(quests);
 
-        Assert.Equal(toy, GameState.GetToyndex());
+        Assert.Equal(toy, GameState.GetToyIndex());
     }
 
     [Fact]
