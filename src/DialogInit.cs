@@ -24,8 +24,8 @@ public class DialogInit : MonoBehaviour
     {
         string dialog;
 
-        GameObject backgroundImage = GameObject.Find("BackgroundCanvas/Image");
-        GameObject pieceImage = GameObject.Find("HUDCanvas/PieceImage");
+        GameObject backgroundImage = GameObject.Find(GameState.DIALOG_BG_IMG_NAME);
+        GameObject pieceImage = GameObject.Find(GameState.DIALOG_PIECE_IMG_NAME);
 
         // StartingMaze is true when arriving by talking to a PNJ, and false when returning from a
         // maze.
@@ -35,8 +35,8 @@ public class DialogInit : MonoBehaviour
             // are shown.
             if (GameState.WonMaze == true)
             {
-                GameObject noButton = GameObject.Find("HUDCanvas/NoButton");
-                GameObject yesButton = GameObject.Find("HUDCanvas/YesButton");
+                GameObject noButton = GameObject.Find(GameState.DIALOG_NO_BUTTON_NAME);
+                GameObject yesButton = GameObject.Find(GameState.DIALOG_YES_BUTTON_NAME);
 
                 backgroundImage.SetActive(false);
                 pieceImage.GetComponent<Image>().sprite = pieces[GameState.GetPNJPieceIndex(GameState.NearPNJ)];
@@ -59,8 +59,8 @@ public class DialogInit : MonoBehaviour
         }
         else if (GameState.WonMaze == true)
         {
-            GameObject noButton = GameObject.Find("HUDCanvas/NoButton");
-            GameObject yesButton = GameObject.Find("HUDCanvas/YesButton");
+            GameObject noButton = GameObject.Find(GameState.DIALOG_NO_BUTTON_NAME);
+            GameObject yesButton = GameObject.Find(GameState.DIALOG_YES_BUTTON_NAME);
             Image pieceImg = pieceImage.GetComponent<Image>();
             Text buttonText = noButton.GetComponentInChildren<Text>();
             Button noPlayButton = noButton.GetComponent<Button>();
@@ -88,7 +88,7 @@ public class DialogInit : MonoBehaviour
             pieceImage.SetActive(false);
         }
 
-        Text text = GameObject.Find("HUDCanvas/DialogText").GetComponent<Text>();
+        Text text = GameObject.Find(GameState.DIALOG_TEXT_NAME).GetComponent<Text>();
         text.text = dialog;
     }
 

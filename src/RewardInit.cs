@@ -12,7 +12,7 @@ public class RewardInit : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Image image = GameObject.Find("HUDCanvas/ToyImage").GetComponent<Image>();
+        Image image = GameObject.Find(GameState.DIALOG_TOY_IMG_NAME).GetComponent<Image>();
         // The jouets array must be ordered to match the ToyIndex values 0 to 14.
         image.sprite = jouets[GameState.GetToyIndex()];
 

@@ -42,7 +42,7 @@ public class SafeZoneInit : MonoBehaviour
 			RepairIndex = GameState.GetRepairIndex(GameState.NearPNJ);
 
 			GameObject RepairGO = GameObject.Find(repairName);
-			GameObject cameraGO = GameObject.Find("Main Camera");
+			GameObject cameraGO = GameObject.Find(GameState.SAFE_ZONE_CAMERA_NAME);
 
 			Camera = cameraGO.GetComponent<Camera>();
 			RepairImg = RepairGO.GetComponent<SpriteRenderer>();

@@ -98,7 +98,7 @@ public class ThirdPersonMovementScript : MonoBehaviour
             {
                 GameState.WonMaze = false;
             }
-            SceneManager.LoadScene("Dialog");
+            SceneManager.LoadScene(GameState.DIALOG_SCENE);
         }
     }
 
