@@ -28,16 +28,15 @@ public class Timer : MonoBehaviour
             timeToDisplay++;
             float minutes = Mathf.FloorToInt(timeToDisplay / 60);
             float seconds = Mathf.FloorToInt(timeToDisplay % 60);
-            // The first placeholder is parsed as index 0 with format 00.
-            timeText.text = string.Format("{00:00}:{1:00}", minutes, seconds);
+            timeText.text = string.Format("{0:00}:{1:00}", minutes, seconds);
         }
 
-        void SetRetryText()
+        void LoadRetryDialog()
         {
             // Both flags are cleared so that DialogInit shows the failure layout.
             GameState.WonMaze = false;
             GameState.StartingMaze = false;
-            UnityEngine.SceneManagement.SceneManager.LoadScene(GameState.DIALOG_SCENE);
+            SceneManager.LoadScene(GameState.DIALOG_SCENE);
         }
         
         if (timerIsRunning)
@@ -52,7 +51,7 @@ public class Timer : MonoBehaviour
                 Debug.Log("Time has run out");
                 timeRemaining = 0;
                 timerIsRunning = false;
-                SetRetryText();
+                LoadRetryDialog();
             }
         }
     }
