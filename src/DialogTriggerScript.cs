@@ -61,7 +61,7 @@ public class DialogTriggerScript : MonoBehaviour
         GameState.StartingMaze = true;
         // Becomes true only when the PNJ has a recorded entry whose value is true; unknown names
         // give false.
-        GameState.WonMaze = GameState.QuestState.TryGetValue(pnj, out GameState.WonMaze) && GameState.WonMaze;
+        GameState.QuestState.TryGetValue(pnj, out GameState.WonMaze);
 
         SceneManager.LoadScene(GameState.DIALOG_SCENE);
     }

@@ -12,8 +12,7 @@ public class InfoText : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        starterText.text = "Mission : Trouve la pièce " +
-            "";
+        starterText.text = "Mission : Trouve la pièce ";
 
         timerIsRunning = true;
     }
